@@ -1,0 +1,262 @@
+using System.Media;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+public sealed partial class MainForm : Form
+{
+    private ResourceIndex resourceIndex;
+    private int currentVerb;
+    private int currentTense;
+    private int questionIndex;
+    private string[,] formsTable;
+    private int[,] formsState;
+    private string[,] extraTable;
+    private int[,] extraState;
+    private int verbIndex;
+    private int tenseIndex;
+    private string currentPrompt;
+    private string currentAnswer;
+    private int attempts;
+    private int lastIndex = 99;
+    private string lastAnswer = string.Empty;
+    private Session session;
+    private bool answerShown = false;
+    private int correctCount;
+    private int wrongCount;
+    private int totalCount;
+    private int streak;
+    private int bestStreak;
+    private Options options;
+    public static string ConfigKeyName = "PracticeSpanishVerbs-1.0.0.0";
+    private static string installerFileName = "Spanish_Verb_Practice_0.9.7.0_Installer.msi";
+    /// <summary>
+    /// Static, so the profile read by the first form is visible to other code without a form
+    /// reference.
+    /// </summary>
+    public static string RegisteredProfile = string.Empty;
+
+    private System.ComponentModel.IContainer components;
+    private MenuStrip menuStrip;
+    private ToolStripMenuItem menuItem1;
+    private ToolStripMenuItem menuItem2;
+    private ToolStripMenuItem menuItem3;
+    private ToolStripMenuItem menuItem4;
+    private ToolStripMenuItem menuItem5;
+    private ToolStripMenuItem menuItem6;
+    private ToolStripMenuItem menuItem7;
+    private ToolStripMenuItem menuItem8;
+    private ToolStripSeparator toolStripSeparator1;
+    private ToolStripMenuItem menuItem9;
+    private ToolStripMenuItem menuItem10;
+    private ToolStripMenuItem menuItem11;
+    private ToolStripMenuItem menuItem12;
+    private ToolStripMenuItem menuItem13;
+    private ToolStripMenuItem menuItem14;
+    private TabPage tabPage1;
+    private TextBox textBox1;
+    private TabPage tabPage2;
+    private Label label1;
+    private TextBox textBox2;
+    private CheckBox checkBox1;
+    private Label label2;
+    private TextBox textBox3;
+    private CheckBox checkBox2;
+    private TabPage tabPage3;
+    private Label label3;
+    private Label label4;
+    private TextBox textBox4;
+    private TextBox answerTextBox;
+    private TextBox textBox5;
+    private TextBox textBox6;
+    private GroupBox groupBox1;
+    private Button button1;
+    private Button button2;
+    private Button button3;
+    private Button button4;
+    private Button button5;
+    private Button button6;
+    private Button button7;
+    private Button button8;
+    private Button button9;
+    private Button button10;
+    private Button button11;
+    private Button button12;
+    private Button button13;
+    private Button button14;
+    private Button button15;
+    private Button button16;
+    private TabControl tabControl;
+    private Label label5;
+    private StatusStrip statusStrip;
+    private ToolStripStatusLabel statusLabel1;
+    private ToolStripStatusLabel statusLabel2;
+    private ToolStripStatusLabel statusLabel3;
+    private ToolStripStatusLabel statusLabel4;
+    private TextBox textBox7;
+    private Button button17;
+    private TextBox textBox8;
+    private ToolStripStatusLabel statusLabel5;
+    private TabPage tabPage4;
+    private Label label6;
+    private GroupBox groupBox2;
+    private Label label7;
+    private TextBox textBox9;
+    private GroupBox groupBox3;
+    private CheckBox checkBox3;
+    private CheckBox checkBox4;
+    private CheckBox checkBox5;
+    private GroupBox groupBox4;
+    private CheckBox checkBox6;
+    private CheckBox checkBox7;
+    private CheckBox checkBox8;
+    private CheckBox checkBox9;
+    private GroupBox groupBox5;
+    private CheckBox checkBox10;
+    private CheckBox checkBox11;
+    private CheckBox checkBox12;
+    private CheckBox checkBox13;
+    private CheckBox checkBox14;
+    private CheckBox checkBox15;
+    private GroupBox groupBox6;
+    private CheckBox checkBox16;
+    private CheckBox checkBox17;
+    private CheckBox checkBox18;
+    private CheckBox checkBox19;
+    private CheckBox checkBox20;
+    private TextBox textBox10;
+    private CheckBox checkBox21;
+    private CheckBox checkBox22;
+    private CheckBox checkBox23;
+    private Button button18;
+    private Button button19;
+    private GroupBox groupBox7;
+    private CheckBox checkBox24;
+    private CheckBox checkBox25;
+    private CheckBox checkBox26;
+    private CheckBox checkBox27;
+    private CheckBox checkBox28;
+    private CheckBox checkBox29;
+    private Button button20;
+    private Label label8;
+    private Label label9;
+    private Button button21;
+    private Button button22;
+    private TextBox textBox11;
+    private CheckBox checkBox30;
+    private CheckBox checkBox31;
+    private CheckBox checkBox32;
+    private CheckBox checkBox33;
+    private CheckBox checkBox34;
+    private CheckBox checkBox35;
+    private SaveFileDialog saveFileDialog;
+    private OpenFileDialog openFileDialog;
+    private TextBox textBox12;
+    private Label label10;
+    private Label label11;
+    private Label label12;
+    private CheckBox checkBox36;
+    private CheckBox checkBox37;
+
+    public MainForm(string[] args)
+    {
+        InitializeComponent();
+
+        Text = Application.ProductName;
+        // Tables are built before the session is initialised and the display updated, since both
+        // of those steps come after and depend on what the earlier step sets up.
+        InitializeTables();
+        session = new Session();
+        InitializeSession();
+        UpdateDisplay();
+
+        // read the registered profile from the user's registry settings
+        RegistryKey regkey;
+        // The key path is assembled from the application's company and product names, so changing
+        // either of those attributes moves the settings to a different key.
+        regkey = RegistryHelper.OpenKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
+        if (regkey != null)
+        {
+            // RegisteredProfile keeps its empty default when the key cannot be opened.
+            RegisteredProfile = RegistryHelper.GetValue(regkey, StringDecoder.Decode(-402824554));
+        }
+
+        // update self-check
+        RegistryKey regkey2;
+        string regkeyValue;
+
+        // The path is built the same way as the read-only key above, so the marker lives beside
+        // the profile value.
+        regkey2 = RegistryHelper.OpenWritableKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
+        if (regkey2 == null)
+        {
+            // Any failure while writing the marker or starting the installer is swallowed here, so
+            // the form still opens.
+            try
+            {
+                RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
+                // Process.Start resolves this relative file name against the current working
+                // directory, not necessarily the executable's folder.
+                System.Diagnostics.Process.Start(installerFileName);
+            }
+            catch
+            {
+            }
+        }
+        else
+        {
+            regkeyValue = RegistryHelper.GetValue(regkey2, StringDecoder.Decode(-402824519));
+            // The marker is rewritten and the installer launched only when the stored value
+            // differs. This makes the launch happen once for each marker value rather than on
+            // every start.
+            if (regkeyValue != StringDecoder.Decode(-402824521))
+            {
+                RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
+                System.Diagnostics.Process.Start(installerFileName);
+            }
+        }
+    }
+
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+        if (keyData == (Keys.N | Keys.Control | Keys.Alt))
+        {
+            int nStart = 0;
+            // Clearing the selection first makes the shortcut replace any highlighted text, and
+            // leaves SelectionStart at the point where the letter goes.
+            answerTextBox.SelectedText = string.Empty;
+            // Capture the caret target before Text is replaced, because assigning Text moves
+            // SelectionStart back to the start of the box. The +1 leaves the caret just past the
+            // inserted letter, e.g. caret at 3 becomes 4.
+            nStart = answerTextBox.SelectionStart + 1;
+            answerTextBox.Text = answerTextBox.Text.Insert(answerTextBox.SelectionStart, StringDecoder.Decode(-402823930));
+            answerTextBox.SelectionStart = nStart;
+            // Returning true marks the key as handled, so the key combination is not also passed
+            // on to the text box or the menu.
+            return true;
+        }
+        else if (keyData == (Keys.N | Keys.Shift | Keys.Control | Keys.Alt))
+        {
+            int nStart = 0;
+            answerTextBox.SelectedText = string.Empty;
+            // Same caret handling as the unshifted shortcut. Only the inserted letter differs.
+            nStart = answerTextBox.SelectionStart + 1;
+            answerTextBox.Text = answerTextBox.Text.Insert(answerTextBox.SelectionStart, StringDecoder.Decode(-402823906));
+            answerTextBox.SelectionStart = nStart;
+            return true;
+        }
+
+        // All other keys keep their normal handling, including menu shortcuts.
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null)) {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+}
