@@ -96,10 +96,10 @@ internal sealed partial class ResourceIndex
         string altForm = string.Empty;
         // Forms with the matched ending lose their last three characters and take the replacement
         // ending; every other form is returned unchanged.
-        if (form.EndsWith(StringDecoder.jx(-402818453)))
+        if (form.EndsWith(StringDecoder.Decode(-402818453)))
         {
             altForm = form.Substring(0, form.Length - 3);
-            altForm = string.Concat(altForm, StringDecoder.jx(-402825102));
+            altForm = string.Concat(altForm, StringDecoder.Decode(-402825102));
         }
         else
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-sealed class ResourceIndex
+sealed partial class ResourceIndex
 {
 	private string[] entryNames;
 	private string[] entryValues;
