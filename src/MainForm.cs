@@ -1,3 +1,4 @@
+using System;
 using System.Media;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -214,6 +215,130 @@ public sealed partial class MainForm : Form
                 System.Diagnostics.Process.Start(installerFileName);
             }
         }
+    }
+
+    /// <summary>
+    /// Create the verb index, the practice filter and the tables of the current entry's forms.
+    /// </summary>
+    private void InitializeTables()
+    {
+        resourceIndex = new ResourceIndex();
+        options = new Options();
+        // The same layout as the index's spelling tables: 8 columns of 6 rows.
+        formsTable = new string[8, 6];
+        formsState = new int[8, 6];
+        extraTable = new string[8, 6];
+        extraState = new int[8, 6];
+    }
+
+    /// <summary>
+    /// Reset the counters, apply the filter and take the first entry.
+    /// </summary>
+    private void InitializeSession()
+    {
+        correctCount = 0;
+        wrongCount = 0;
+        totalCount = 0;
+        streak = 0;
+        bestStreak = 0;
+        resourceIndex.ApplyFilter(options.Endings, options.Groups);
+        TakeEntry();
+    }
+
+    /// <summary>
+    /// Pick a random entry, copy its forms into the tables and ask its first row.
+    /// </summary>
+    private void TakeEntry()
+    {
+        string alt;
+        resourceIndex.PickRandomEntry();
+        for (int c = 0; c < 8; c++)
+        {
+            for (int r = 0; r < 6; r++)
+            {
+                formsTable[c, r] = resourceIndex.GetCurrentSpelling(c, r);
+                resourceIndex.GetSpelling(c, r, out alt);
+                extraTable[c, r] = alt;
+                formsState[c, r] = 0;
+                extraState[c, r] = 0;
+            }
+        }
+        questionIndex = 0;
+        AskQuestion();
+    }
+
+    /// <summary>
+    /// The question is the row questionIndex of column 0; the prompt names the entry, its value
+    /// and the person.
+    /// </summary>
+    private void AskQuestion()
+    {
+        currentAnswer = formsTable[0, questionIndex];
+        currentPrompt = resourceIndex.CurrentName() + " (" + resourceIndex.GetCurrentValue() + ") " + (questionIndex + 1);
+    }
+
+    private void UpdateDisplay()
+    {
+        label5.Text = currentPrompt;
+        if (answerShown)
+        {
+            // After a wrong answer the right answer of the question missed stays in view.
+            label5.Text += Environment.NewLine + lastAnswer;
+        }
+        statusLabel1.Text = "Right: " + correctCount;
+        statusLabel2.Text = "Wrong: " + wrongCount;
+        statusLabel3.Text = "All: " + totalCount;
+        statusLabel4.Text = "Streak: " + streak;
+        statusLabel5.Text = "Best: " + bestStreak;
+    }
+
+    /// <summary>
+    /// Enter checks the typed answer, counts it and asks the next row; after row 5 a new entry
+    /// is taken.
+    /// </summary>
+    private void answerTextBox_KeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode != Keys.Enter)
+        {
+            return;
+        }
+        e.SuppressKeyPress = true;
+
+        string answer = answerTextBox.Text;
+        string extra = extraTable[0, questionIndex];
+        // The alternative spelling counts only where the entry has one.
+        if (answer == currentAnswer || (extra.Length > 0 && answer == extra))
+        {
+            correctCount++;
+            streak++;
+            if (streak > bestStreak)
+            {
+                bestStreak = streak;
+            }
+            formsState[0, questionIndex] = 1;
+            answerShown = false;
+        }
+        else
+        {
+            wrongCount++;
+            streak = 0;
+            formsState[0, questionIndex] = 2;
+            lastAnswer = currentAnswer;
+            answerShown = true;
+        }
+        totalCount++;
+
+        questionIndex++;
+        if (questionIndex > 5)
+        {
+            TakeEntry();
+        }
+        else
+        {
+            AskQuestion();
+        }
+        answerTextBox.Text = string.Empty;
+        UpdateDisplay();
     }
 
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

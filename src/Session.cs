@@ -1,0 +1,6 @@
+/// <summary>
+/// The practice session that the main form creates at start-up.
+/// </summary>
+internal sealed class Session
+{
+}
