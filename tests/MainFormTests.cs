@@ -7,7 +7,7 @@ using Xunit;
 
 public sealed class MainFormTests
 {
-    internal static T Field<T>(MainForm form, string name)
+    private static T Field<T>(MainForm form, string name)
     {
         return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
