@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Media;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -179,6 +180,7 @@ public sealed partial class MainForm : Form
         {
             // RegisteredProfile keeps its empty default when the key cannot be opened.
             RegisteredProfile = RegistryHelper.GetValue(regkey, StringDecoder.Decode(-402824554));
+            regkey.Close();
         }
 
         // update self-check
@@ -190,14 +192,16 @@ public sealed partial class MainForm : Form
         regkey2 = RegistryHelper.OpenWritableKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
         if (regkey2 == null)
         {
-            // Any failure while writing the marker or starting the installer is swallowed here, so
-            // the form still opens.
+            // Any failure while making the key, writing the marker or starting the installer is
+            // swallowed here, so the form still opens.
             try
             {
+                // On the first run the key is not there yet, so it is made for the marker.
+                regkey2 = RegistryHelper.CreateKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
                 RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
-                // Process.Start resolves this relative file name against the current working
-                // directory, not necessarily the executable's folder.
-                System.Diagnostics.Process.Start(installerFileName);
+                regkey2.Close();
+                // The installer lies beside the executable, whatever the working directory is.
+                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, installerFileName));
             }
             catch
             {
@@ -212,8 +216,9 @@ public sealed partial class MainForm : Form
             if (regkeyValue != StringDecoder.Decode(-402824521))
             {
                 RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
-                System.Diagnostics.Process.Start(installerFileName);
+                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, installerFileName));
             }
+            regkey2.Close();
         }
     }
 

@@ -22,6 +22,14 @@ internal static class RegistryHelper
         return Registry.CurrentUser.OpenSubKey(path, true);
     }
 
+    /// <summary>
+    /// Open a key for writing, making it first when it is not there.
+    /// </summary>
+    public static RegistryKey CreateKey(string path)
+    {
+        return Registry.CurrentUser.CreateSubKey(path);
+    }
+
     public static string GetValue(RegistryKey key, string name)
     {
         // A missing value comes back as an empty string.

@@ -38,27 +38,38 @@ public sealed class RegistryTests
     {
         string start = Environment.CurrentDirectory;
         string empty = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        string installer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spanish_Verb_Practice_0.9.7.0_Installer.msi");
         Directory.CreateDirectory(empty);
-        MakeKey("old");
         try
         {
-            // The build copies the installer stand-in beside the program.
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // Started from another folder, as from a shortcut; the first start finds no key.
+            Environment.CurrentDirectory = empty;
             new MainForm(new string[0]).Dispose();
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(KeyPath))
             {
                 Assert.Equal(StringDecoder.Decode(-402824521), key.GetValue(StringDecoder.Decode(-402824519)));
             }
 
-            // With no installer here, starting it again would throw out of the constructor.
-            Environment.CurrentDirectory = empty;
+            MakeKey("old");
+            new MainForm(new string[0]).Dispose();
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(KeyPath))
+            {
+                Assert.Equal(StringDecoder.Decode(-402824521), key.GetValue(StringDecoder.Decode(-402824519)));
+            }
+
+            // With the installer moved away, starting it again would throw out of the constructor.
+            File.Move(installer, Path.Combine(empty, "installer"));
             new MainForm(new string[0]).Dispose();
         }
         finally
         {
             Environment.CurrentDirectory = start;
+            if (File.Exists(Path.Combine(empty, "installer")))
+            {
+                File.Move(Path.Combine(empty, "installer"), installer);
+            }
             Directory.Delete(empty);
-            Registry.CurrentUser.DeleteSubKeyTree(KeyPath);
+            Registry.CurrentUser.DeleteSubKeyTree(KeyPath, false);
         }
     }
 }
