@@ -74,9 +74,9 @@ internal sealed partial class ResourceIndex
 
     public IEnumerable<string> GetSortedAltForms()
     {
-        // The array starts with one empty slot, so with no matches one null is sorted and yielded;
-        // otherwise the resize on each pass grows it to exactly the number of matches.
-        string[] sorted = new string[1];
+        // The array starts empty, so with no matches nothing is yielded; the resize on each pass
+        // grows it to exactly the number of matches.
+        string[] sorted = new string[0];
         int count = 1;
         foreach (string form in matches)
         {

@@ -349,18 +349,18 @@ sealed partial class ResourceIndex
 		return ret;
 	}
 
-    public string GetAltSpelling(string verb, int col, int row, string curVerb)
+    public string GetAltSpelling(string verb, int col, int row, out string curVerb)
     {
         string res = "";
+        curVerb = "";
 
-        // Only the main form uses the entry's own index i; curVerb reads the current entry's row,
-        // and it is a by-value parameter, so the caller never sees it.
+        // Both spellings are read from the named entry's own index i.
         for (int i = 0; i < 64; i++)
             if (entryNames[i] == verb)
                 try
                 {
                     res = spellings[i][col][row];
-                    curVerb = altSpellings[currentIndex][col][row];
+                    curVerb = altSpellings[i][col][row];
                 }
                 catch { curVerb = ""; }
 

@@ -74,6 +74,6 @@ public sealed class ResourceIndexTests
         string alt;
         Assert.Equal(string.Empty, index.GetSpelling(1, 0, out alt));
         Assert.Equal(string.Empty, alt);
-        Assert.Equal(StringDecoder.Decode(-402817782), index.GetAltSpelling(index.EnumerateEntryNames().ElementAt(5), 0, 0, null));
+        Assert.Equal(StringDecoder.Decode(-402817782), index.GetAltSpelling(index.EnumerateEntryNames().ElementAt(5), 0, 0, out alt));
     }
 }
