@@ -30,7 +30,8 @@ public sealed partial class MainForm : Form
     private int bestStreak;
     private Options options;
     public static string ConfigKeyName = "PracticeSpanishVerbs-1.0.0.0";
-    private static string installerFileName = "Spanish_Verb_Practice_0.9.7.0_Installer.msi";
+    // The installer lies beside the executable, whatever the working directory is.
+    private static string installerFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spanish_Verb_Practice_0.9.7.0_Installer.msi");
     /// <summary>
     /// Static, so the profile read by the first form is visible to other code without a form
     /// reference.
@@ -200,8 +201,7 @@ public sealed partial class MainForm : Form
                 regkey2 = RegistryHelper.CreateKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
                 RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
                 regkey2.Close();
-                // The installer lies beside the executable, whatever the working directory is.
-                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, installerFileName));
+                System.Diagnostics.Process.Start(installerFileName);
             }
             catch
             {
@@ -216,7 +216,7 @@ public sealed partial class MainForm : Form
             if (regkeyValue != StringDecoder.Decode(-402824521))
             {
                 RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
-                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, installerFileName));
+                System.Diagnostics.Process.Start(installerFileName);
             }
             regkey2.Close();
         }
