@@ -246,7 +246,7 @@ public sealed partial class MainForm : Form
         totalCount = 0;
         streak = 0;
         bestStreak = 0;
-        resourceIndex.ApplyFilter(options.Endings, options.Groups);
+        resourceIndex.ApplyFilter(options.Endings, options.TenseCodes);
         TakeEntry();
     }
 

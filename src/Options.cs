@@ -6,6 +6,6 @@ internal sealed class Options
     // Ending bits 1, 2, 4 and 8; all of them by default.
     public int Endings { get; set; } = 15;
 
-    // Group bits 1, 2 and 4; all of them by default.
-    public int Groups { get; set; } = 7;
+    // Tense code bits 1, 2 and 4; all of them by default.
+    public int TenseCodes { get; set; } = 7;
 }

@@ -198,9 +198,9 @@ sealed partial class ResourceIndex
 	/// <summary>
 	/// Collect the matches for the given endings filter and tense codes
 	/// </summary>
-	/// <param name="tenses">The bits of endings to use</param>
-	/// <param name="verbEndings">The bits of tense codes to use</param>
-	public void ApplyFilter(int tenses, int verbEndings)
+	/// <param name="endings">The bits of endings to use</param>
+	/// <param name="tenseCodes">The bits of tense codes to use</param>
+	public void ApplyFilter(int endings, int tenseCodes)
 	{
 		// Each call starts the match list afresh; an empty filter (0 for either argument) leaves
 		// matchCount at 0.
@@ -213,14 +213,14 @@ sealed partial class ResourceIndex
 		for (int x = 0; x < 3; x++) 
 		{
 			// The codes parsed from codeTable are treated as bit flags: a code of 2 takes part
-			// when verbEndings has bit 2 set, so verbEndings = 3 admits codes 1 and 2 but not 4.
-			if ((int.Parse(codeTable[x][0]) & verbEndings) > 0) {
+			// when tenseCodes has bit 2 set, so tenseCodes = 3 admits codes 1 and 2 but not 4.
+			if ((int.Parse(codeTable[x][0]) & tenseCodes) > 0) {
 				for (int y = 2; y < codeTable[x].Length; y++)
 				{
-					// A code's endings are matched when any requested tense bit (1, 2, 4 or 8) has
-					// a suffix that one of its endings ends with; e.g. tenses = 5 checks the
+					// A code's endings are matched when any requested ending bit (1, 2, 4 or 8) has
+					// a suffix that one of its endings ends with; e.g. endings = 5 checks the
 					// suffixes for bits 1 and 4 only.
-					if ((((tenses & 1) > 0) && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817720)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817727)))) || ((tenses & 2) > 0 && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817700)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817707)))) || (((tenses & 4) > 0 && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817696)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817671)))) || ((tenses & 8) > 0 && codeTable[x][y].EndsWith(StringDecoder.Decode(-402818453)))))
+					if ((((endings & 1) > 0) && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817720)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817727)))) || ((endings & 2) > 0 && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817700)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817707)))) || (((endings & 4) > 0 && (codeTable[x][y].EndsWith(StringDecoder.Decode(-402817696)) || codeTable[x][y].EndsWith(StringDecoder.Decode(-402817671)))) || ((endings & 8) > 0 && codeTable[x][y].EndsWith(StringDecoder.Decode(-402818453)))))
 					{
 						// The array grows by one slot per match, so after the loop its length
 						// equals matchCount unless it started longer from an earlier run.
