@@ -3,29 +3,29 @@ using System.Collections.Generic;
 
 internal sealed partial class ResourceIndex
 {
-    public IEnumerable<string> GetEntryNames()
+    public IEnumerable<string> GetTenseNames()
     {
-        foreach (string[] entry in codeTable)
+        foreach (string[] tense in codeTable)
         {
-            yield return entry[1];
+            yield return tense[1];
         }
     }
 
-    public IEnumerable<string> GetEntryValues()
+    public IEnumerable<string> GetTenseCodes()
     {
-        foreach (string[] entry in codeTable)
+        foreach (string[] tense in codeTable)
         {
-            yield return entry[0];
+            yield return tense[0];
         }
     }
 
-    public IEnumerable<string> GetEntrySpellingCounts()
+    public IEnumerable<string> GetTenseEntryCounts()
     {
-        foreach (string[] entry in codeTable)
+        foreach (string[] tense in codeTable)
         {
             // The first two fields are the code and the name, so the remaining fields are the
-            // forms; an entry with four fields counts 2.
-            int count = entry.Length - 2;
+            // entries; a row with four fields counts 2.
+            int count = tense.Length - 2;
             yield return count.ToString();
         }
     }
@@ -40,16 +40,16 @@ internal sealed partial class ResourceIndex
 
     public IEnumerable<string> GetMatchingSpellings(int code)
     {
-        foreach (string[] entry in codeTable)
+        foreach (string[] tense in codeTable)
         {
             // Every code field must parse as an integer, or the whole enumeration throws on
             // reaching it.
-            if (int.Parse(entry[0]) != code)
+            if (int.Parse(tense[0]) != code)
             {
                 continue;
             }
-            // All fields of a matching entry are yielded, the code and name included.
-            foreach (string item in entry)
+            // All fields of a matching row are yielded, the code and name included.
+            foreach (string item in tense)
             {
                 yield return item;
             }

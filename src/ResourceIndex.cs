@@ -137,9 +137,9 @@ sealed partial class ResourceIndex
 	/// <summary>
 	/// Get the name for the given code
 	/// </summary>
-	/// <param name="bit">Code to look up the name of</param>
+	/// <param name="code">Code to look up the name of</param>
 	/// <returns></returns>
-	public string FindCodeLabel(int bit)
+	public string FindCodeLabel(int code)
 	{
 		string name = StringDecoder.Decode(-402818463);
 		// A later row with the same code overrides an earlier one; an unknown code gives the
@@ -147,7 +147,7 @@ sealed partial class ResourceIndex
 		for (int i = 0; i < 3; i++)
 		{
 			// int.Parse throws FormatException if the first slot of a code row is not a number.
-			if (int.Parse(codeTable[i][0]) == bit)
+			if (int.Parse(codeTable[i][0]) == code)
 			{
 				name = codeTable[i][1];
 			}
