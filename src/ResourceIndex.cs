@@ -328,31 +328,31 @@ sealed partial class ResourceIndex
 	/// </summary>
 	/// <param name="column">X-Axis</param>
 	/// <param name="row">Y-Axis</param>
-	/// <param name="curVerb"></param>
+	/// <param name="altSpelling"></param>
 	/// <returns></returns>
-	public string GetSpelling(int column, int row, out string curVerb)
+	public string GetSpelling(int column, int row, out string altSpelling)
 	{
 		string ret = "";
 		// An index outside the arrays, or a row never filled (all but [0..8][0]), throws; the
 		// catch turns that into empty strings for both outputs.
 		try
         {
-			// curVerb is assigned first so that a throw on the next line still leaves it set
+			// altSpelling is assigned first so that a throw on the next line still leaves it set
 			// before the catch overwrites it.
-			curVerb = altSpellings[currentIndex][column][row];
+			altSpelling = altSpellings[currentIndex][column][row];
 			ret = spellings[currentIndex][column][row];
 		}
 		catch 
 		{
-            curVerb = "";
+            altSpelling = "";
 		}
 		return ret;
 	}
 
-    public string GetAltSpelling(string verb, int col, int row, out string curVerb)
+    public string GetAltSpelling(string verb, int col, int row, out string altSpelling)
     {
         string res = "";
-        curVerb = "";
+        altSpelling = "";
 
         // Both spellings are read from the named entry's own index i.
         for (int i = 0; i < 64; i++)
@@ -360,9 +360,9 @@ sealed partial class ResourceIndex
                 try
                 {
                     res = spellings[i][col][row];
-                    curVerb = altSpellings[i][col][row];
+                    altSpelling = altSpellings[i][col][row];
                 }
-                catch { curVerb = ""; }
+                catch { altSpelling = ""; }
 
         return res;
     }
