@@ -393,31 +393,30 @@ sealed partial class ResourceIndex
 		string root = verb.Substring(0, verb.Length - 2);
 		string ret = "";
 
-        string[] currentReflexiveVerb = new string[6] { "", "", "", "", "", "" };
-        string[] masculineReflexivePronoun = new string[6] { "", "", "", "", "", "" };
-        string[] femenineReflexivePronoun = new string[6] { "", "", "", "", "", "" };
+        string[] firstConjugationEndings = new string[6] { "", "", "", "", "", "" };
+        string[] secondConjugationEndings = new string[6] { "", "", "", "", "", "" };
+        string[] thirdConjugationEndings = new string[6] { "", "", "", "", "", "" };
 
-        int val = column;
         // Ending tables are filled only for column 0, so other columns give the bare root.
-        if (val == 0)
+        if (column == 0)
         {
-            currentReflexiveVerb =              new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832741), StringDecoder.Decode(-402832752), StringDecoder.Decode(-402832728), StringDecoder.Decode(-402832729), StringDecoder.Decode(-402832707) };
-            masculineReflexivePronoun =         new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832694), StringDecoder.Decode(-402832701), StringDecoder.Decode(-402832677), StringDecoder.Decode(-402832682), StringDecoder.Decode(-402832660) };
-            femenineReflexivePronoun =          new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832694), StringDecoder.Decode(-402832701), StringDecoder.Decode(-402832667), StringDecoder.Decode(-402832656), StringDecoder.Decode(-402832660) };
+            firstConjugationEndings =  new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832741), StringDecoder.Decode(-402832752), StringDecoder.Decode(-402832728), StringDecoder.Decode(-402832729), StringDecoder.Decode(-402832707) };
+            secondConjugationEndings = new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832694), StringDecoder.Decode(-402832701), StringDecoder.Decode(-402832677), StringDecoder.Decode(-402832682), StringDecoder.Decode(-402832660) };
+            thirdConjugationEndings =  new string[6] { StringDecoder.Decode(-402832765), StringDecoder.Decode(-402832694), StringDecoder.Decode(-402832701), StringDecoder.Decode(-402832667), StringDecoder.Decode(-402832656), StringDecoder.Decode(-402832660) };
         }
         // The checks run in order and a later match overrides an earlier one; a verb with none of
         // the three endings gives just the root.
         if (verb.EndsWith(StringDecoder.Decode(-402817720)))
         {
-            ret = currentReflexiveVerb[row];
+            ret = firstConjugationEndings[row];
         }
         if (verb.EndsWith(StringDecoder.Decode(-402817700)))
         {
-            ret = masculineReflexivePronoun[row];
+            ret = secondConjugationEndings[row];
         }
         if (verb.EndsWith(StringDecoder.Decode(-402817696)))
         {
-            ret = femenineReflexivePronoun[row];
+            ret = thirdConjugationEndings[row];
         }
 
         ret = root + ret;
