@@ -29,7 +29,7 @@ sealed partial class ResourceIndex
 		codeTable[0] = new string[] { StringDecoder.Decode(-402824521), StringDecoder.Decode(-402819559), StringDecoder.Decode(-402818436), StringDecoder.Decode(-402818167), StringDecoder.Decode(-402818171), StringDecoder.Decode(-402818159) };
 		codeTable[1] = new string[] { StringDecoder.Decode(-402821507), StringDecoder.Decode(-402819330), StringDecoder.Decode(-402818142), StringDecoder.Decode(-402818116), StringDecoder.Decode(-402818097), StringDecoder.Decode(-402823979) };
         codeTable[2] = new string[] { StringDecoder.Decode(-402819420), StringDecoder.Decode(-402819361), StringDecoder.Decode(-402818084), StringDecoder.Decode(-402818065), StringDecoder.Decode(-402818053), StringDecoder.Decode(-402818057) };
-		int mod;
+		int entry;
 
 		entryNames = new string[] {
 			StringDecoder.Decode(-402818065), StringDecoder.Decode(-402818298), StringDecoder.Decode(-402818288), StringDecoder.Decode(-402818270),
@@ -67,9 +67,9 @@ sealed partial class ResourceIndex
 			StringDecoder.Decode(-402817576), StringDecoder.Decode(-402817577), StringDecoder.Decode(-402817566), StringDecoder.Decode(-402817543) };
 		// Every entry gets eight empty columns so indexing a column never hits null at that level;
 		// only column 0 of entries 0 to 8 receives rows.
-		for (mod = 0; mod < 64; mod++) {
-			spellings[mod] = new string[8][];
-			altSpellings[mod] = new string[8][];
+		for (entry = 0; entry < spellings.Length; entry++) {
+			spellings[entry] = new string[8][];
+			altSpellings[entry] = new string[8][];
 		}
 		spellings[0][0] = new string[] { "", "", "", "", "", "" };
 		altSpellings[0][0] = new string[] { "", "", "", "", "", "" };
@@ -144,7 +144,7 @@ sealed partial class ResourceIndex
 		string name = StringDecoder.Decode(-402818463);
 		// A later row with the same code overrides an earlier one; an unknown code gives the
 		// default name.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < codeTable.Length; i++)
 		{
 			// int.Parse throws FormatException if the first slot of a code row is not a number.
 			if (int.Parse(codeTable[i][0]) == code)
@@ -210,7 +210,7 @@ sealed partial class ResourceIndex
         // the count that callers and PickRandomEntry rely on.
         if (matches != null) {Array.Clear(matches, 0, matches.Length);}
 
-		for (int x = 0; x < 3; x++) 
+		for (int x = 0; x < codeTable.Length; x++) 
 		{
 			// The codes parsed from codeTable are treated as bit flags: a code of 2 takes part
 			// when tenseCodes has bit 2 set, so tenseCodes = 3 admits codes 1 and 2 but not 4.
@@ -274,7 +274,7 @@ sealed partial class ResourceIndex
         if (verb != StringDecoder.Decode(-402818463))
         {
             // The loop keeps the last match, so with duplicate names the highest index wins.
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < entryNames.Length; i++)
                 if (entryNames[i] == verb) { res = i; exists = true; }
         }
 
@@ -298,7 +298,7 @@ sealed partial class ResourceIndex
 	{
 		string ret = StringDecoder.Decode(-402817676);
 		// The last matching entry wins; with no match the default string is returned.
-		for (int i = 0; i < 64; i++) 
+		for (int i = 0; i < entryNames.Length; i++) 
 		{
 			if (entryNames[i] == verb) 
 			{
@@ -311,7 +311,7 @@ sealed partial class ResourceIndex
     public string LookupValueByStem(string verb)
     {
         string ret = StringDecoder.Decode(-402817676);
-        for (int i = 0; i < 64; i++)
+        for (int i = 0; i < entryNames.Length; i++)
         {
             // Matching ignores the three-character suffix marker, so a stem matches entries with
             // or without it.
@@ -355,7 +355,7 @@ sealed partial class ResourceIndex
         altSpelling = "";
 
         // Both spellings are read from the named entry's own index i.
-        for (int i = 0; i < 64; i++)
+        for (int i = 0; i < entryNames.Length; i++)
             if (entryNames[i] == verb)
                 try
                 {
