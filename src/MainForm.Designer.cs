@@ -8,22 +8,22 @@ partial class MainForm
     /// </summary>
     private void InitializeComponent()
     {
-        this.label5 = new System.Windows.Forms.Label();
+        this.promptLabel = new System.Windows.Forms.Label();
         this.answerTextBox = new System.Windows.Forms.TextBox();
         this.statusStrip = new System.Windows.Forms.StatusStrip();
-        this.statusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
-        this.statusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
-        this.statusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
-        this.statusLabel4 = new System.Windows.Forms.ToolStripStatusLabel();
-        this.statusLabel5 = new System.Windows.Forms.ToolStripStatusLabel();
+        this.correctCountLabel = new System.Windows.Forms.ToolStripStatusLabel();
+        this.wrongCountLabel = new System.Windows.Forms.ToolStripStatusLabel();
+        this.totalCountLabel = new System.Windows.Forms.ToolStripStatusLabel();
+        this.streakLabel = new System.Windows.Forms.ToolStripStatusLabel();
+        this.bestStreakLabel = new System.Windows.Forms.ToolStripStatusLabel();
         this.statusStrip.SuspendLayout();
         this.SuspendLayout();
         // 
-        // label5
+        // promptLabel
         // 
-        this.label5.Location = new System.Drawing.Point(12, 9);
-        this.label5.Size = new System.Drawing.Size(400, 40);
-        this.label5.TabIndex = 1;
+        this.promptLabel.Location = new System.Drawing.Point(12, 9);
+        this.promptLabel.Size = new System.Drawing.Size(400, 40);
+        this.promptLabel.TabIndex = 1;
         // 
         // answerTextBox
         // 
@@ -35,11 +35,11 @@ partial class MainForm
         // statusStrip
         // 
         this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.statusLabel1,
-        this.statusLabel2,
-        this.statusLabel3,
-        this.statusLabel4,
-        this.statusLabel5});
+        this.correctCountLabel,
+        this.wrongCountLabel,
+        this.totalCountLabel,
+        this.streakLabel,
+        this.bestStreakLabel});
         this.statusStrip.Location = new System.Drawing.Point(0, 89);
         this.statusStrip.Size = new System.Drawing.Size(424, 22);
         this.statusStrip.TabIndex = 2;
@@ -51,7 +51,7 @@ partial class MainForm
         this.ClientSize = new System.Drawing.Size(424, 111);
         this.Controls.Add(this.statusStrip);
         this.Controls.Add(this.answerTextBox);
-        this.Controls.Add(this.label5);
+        this.Controls.Add(this.promptLabel);
         this.statusStrip.ResumeLayout(false);
         this.statusStrip.PerformLayout();
         this.ResumeLayout(false);

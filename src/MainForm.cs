@@ -89,16 +89,16 @@ public sealed partial class MainForm : Form
     private Button button15;
     private Button button16;
     private TabControl tabControl;
-    private Label label5;
+    private Label promptLabel;
     private StatusStrip statusStrip;
-    private ToolStripStatusLabel statusLabel1;
-    private ToolStripStatusLabel statusLabel2;
-    private ToolStripStatusLabel statusLabel3;
-    private ToolStripStatusLabel statusLabel4;
+    private ToolStripStatusLabel correctCountLabel;
+    private ToolStripStatusLabel wrongCountLabel;
+    private ToolStripStatusLabel totalCountLabel;
+    private ToolStripStatusLabel streakLabel;
     private TextBox textBox7;
     private Button button17;
     private TextBox textBox8;
-    private ToolStripStatusLabel statusLabel5;
+    private ToolStripStatusLabel bestStreakLabel;
     private TabPage tabPage4;
     private Label label6;
     private GroupBox groupBox2;
@@ -284,17 +284,17 @@ public sealed partial class MainForm : Form
 
     private void UpdateDisplay()
     {
-        label5.Text = currentPrompt;
+        promptLabel.Text = currentPrompt;
         if (answerShown)
         {
             // After a wrong answer the right answer of the question missed stays in view.
-            label5.Text += Environment.NewLine + lastAnswer;
+            promptLabel.Text += Environment.NewLine + lastAnswer;
         }
-        statusLabel1.Text = "Right: " + correctCount;
-        statusLabel2.Text = "Wrong: " + wrongCount;
-        statusLabel3.Text = "All: " + totalCount;
-        statusLabel4.Text = "Streak: " + streak;
-        statusLabel5.Text = "Best: " + bestStreak;
+        correctCountLabel.Text = "Right: " + correctCount;
+        wrongCountLabel.Text = "Wrong: " + wrongCount;
+        totalCountLabel.Text = "All: " + totalCount;
+        streakLabel.Text = "Streak: " + streak;
+        bestStreakLabel.Text = "Best: " + bestStreak;
     }
 
     /// <summary>

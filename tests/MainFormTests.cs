@@ -33,7 +33,7 @@ public sealed class MainFormTests
         {
             Assert.Equal(typeof(MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product, form.Text);
             Assert.NotEmpty(Field<string>(form, "currentPrompt"));
-            Assert.Equal(Field<string>(form, "currentPrompt"), Field<Label>(form, "label5").Text);
+            Assert.Equal(Field<string>(form, "currentPrompt"), Field<Label>(form, "promptLabel").Text);
         }
     }
 
@@ -53,7 +53,7 @@ public sealed class MainFormTests
             Assert.Equal(1, Field<int>(form, "wrongCount"));
             Assert.Equal(0, Field<int>(form, "streak"));
             Assert.Equal(1, Field<int>(form, "bestStreak"));
-            Assert.EndsWith(missed, Field<Label>(form, "label5").Text);
+            Assert.EndsWith(missed, Field<Label>(form, "promptLabel").Text);
 
             // A stored alternative spelling counts as right.
             Field<string[,]>(form, "extraTable")[0, Field<int>(form, "questionIndex")] = "alt";
