@@ -173,34 +173,34 @@ public sealed partial class MainForm : Form
         UpdateDisplay();
 
         // read the registered profile from the user's registry settings
-        RegistryKey regkey;
+        RegistryKey profileKey;
         // The key path is assembled from the application's company and product names, so changing
         // either of those attributes moves the settings to a different key.
-        regkey = RegistryHelper.OpenKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
-        if (regkey != null)
+        profileKey = RegistryHelper.OpenKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
+        if (profileKey != null)
         {
             // RegisteredProfile keeps its empty default when the key cannot be opened.
-            RegisteredProfile = RegistryHelper.GetValue(regkey, StringDecoder.Decode(-402824554));
-            regkey.Close();
+            RegisteredProfile = RegistryHelper.GetValue(profileKey, StringDecoder.Decode(-402824554));
+            profileKey.Close();
         }
 
         // update self-check
-        RegistryKey regkey2;
-        string regkeyValue;
+        RegistryKey markerKey;
+        string markerValue;
 
         // The path is built the same way as the read-only key above, so the marker lives beside
         // the profile value.
-        regkey2 = RegistryHelper.OpenWritableKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
-        if (regkey2 == null)
+        markerKey = RegistryHelper.OpenWritableKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
+        if (markerKey == null)
         {
             // Any failure while making the key, writing the marker or starting the installer is
             // swallowed here, so the form still opens.
             try
             {
                 // On the first run the key is not there yet, so it is made for the marker.
-                regkey2 = RegistryHelper.CreateKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
-                RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
-                regkey2.Close();
+                markerKey = RegistryHelper.CreateKey(StringDecoder.Decode(-402824562) + Application.CompanyName + StringDecoder.Decode(-402824546) + Application.ProductName + StringDecoder.Decode(-402824546));
+                RegistryHelper.SetValue(markerKey, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
+                markerKey.Close();
                 System.Diagnostics.Process.Start(installerFileName);
             }
             catch
@@ -209,16 +209,16 @@ public sealed partial class MainForm : Form
         }
         else
         {
-            regkeyValue = RegistryHelper.GetValue(regkey2, StringDecoder.Decode(-402824519));
+            markerValue = RegistryHelper.GetValue(markerKey, StringDecoder.Decode(-402824519));
             // The marker is rewritten and the installer launched only when the stored value
             // differs. This makes the launch happen once for each marker value rather than on
             // every start.
-            if (regkeyValue != StringDecoder.Decode(-402824521))
+            if (markerValue != StringDecoder.Decode(-402824521))
             {
-                RegistryHelper.SetValue(regkey2, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
+                RegistryHelper.SetValue(markerKey, StringDecoder.Decode(-402824519), StringDecoder.Decode(-402824521));
                 System.Diagnostics.Process.Start(installerFileName);
             }
-            regkey2.Close();
+            markerKey.Close();
         }
     }
 
